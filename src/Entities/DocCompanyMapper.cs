@@ -1,0 +1,22 @@
+using Welnevel.Model.Core.Infrastructure;
+using Welnevel.Model.Core.Infrastructure.API;
+using System.Data.Entity;
+using System.Data.Entity.Spatial;
+using Ted.Model.Enums;
+
+namespace Welnevel.Ted.Model.Entities
+{
+	/// <summary>
+	/// Only the concurrency setting is mapped here; it applies to the entity type named in the
+	/// call.
+	/// </summary>
+	public class DocCompanyMapper : IEntityMapper
+	{
+		public void Map(DbModelBuilder modelBuilder)
+		{
+			#region Concurrency
+			modelBuilder.Entity<DocAuthorisedGeodesist>().Property(t => t.RowVersion).IsRowVersion();
+			#endregion
+		}
+	}
+}
