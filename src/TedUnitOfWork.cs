@@ -1,4 +1,3 @@
-using Welnevel.Model.Core.DataContext.API;
 using Welnevel.Model.Core.UnitOfWork.EF;
 using Welnevel.Ted.Model.Entities;
 

@@ -1,7 +1,5 @@
 using System.Linq;
 using Welnevel.Model.Core.BLOs;
-using Welnevel.Model.Core.Extensions;
-using Welnevel.Model.Core.UnitOfWork.API;
 using Welnevel.Model.Core.UnitOfWork.EF;
 using Welnevel.Ted.Model.Entities;
 using System.Data.Entity;

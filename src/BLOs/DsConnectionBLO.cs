@@ -1,6 +1,5 @@
 using Welnevel.Model.Core.UnitOfWork.EF;
 using Welnevel.Sde.Model.Enums;
-using Welnevel.Ted.Model.BLOs.Validation;
 using Welnevel.Ted.Model.Entities;
 using Welnevel.Ted.Model.Enums;
 

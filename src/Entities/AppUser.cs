@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Entity;
 using System.Security.Principal;
-using Microsoft.AspNet.Identity;
-using Microsoft.AspNet.Identity.EntityFramework;
 using Welnevel.Model.Core.Infrastructure.API;
 using Welnevel.Model.Core.Infrastructure.EF;
 using Ted.Model.Enums;

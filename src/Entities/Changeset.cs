@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel.DataAnnotations.Schema;
 using System;
-using Welnevel.Sde.Model.Entities;
 using Welnevel.Model.Core.Infrastructure.API;
 using System.Data.Entity;
 using System.Data.Entity.Spatial;

@@ -1,5 +1,4 @@
 using Welnevel.Model.Core.Infrastructure;
-using Welnevel.Sde.Model.Entities;
 using Ted.Model.Enums;
 
 namespace Welnevel.Ted.Model.Entities

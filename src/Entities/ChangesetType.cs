@@ -2,7 +2,6 @@ using Welnevel.Model.Core.Infrastructure;
 using Ted.Model.Enums;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
-using Welnevel.Sde.Model.Entities;
 using Welnevel.Model.Core.Infrastructure.API;
 using System.Data.Entity;
 using System.Data.Entity.Spatial;

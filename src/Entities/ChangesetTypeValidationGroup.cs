@@ -1,5 +1,4 @@
 using Welnevel.Model.Core.Infrastructure;
-using Welnevel.Sde.Model.Entities;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
 

@@ -1,7 +1,6 @@
 using Welnevel.Model.Core.Infrastructure;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
-using Welnevel.Sde.Model.Entities;
 
 namespace Welnevel.Ted.Model.Entities
 {

@@ -1,4 +1,3 @@
-using Microsoft.AspNet.Identity.EntityFramework;
 using Welnevel.Ted.Model.Entities;
 using Welnevel.Model.Core.Repositories;
 using Welnevel.Model.Core.Stores.API;

@@ -1,0 +1,9 @@
+namespace Welnevel.Model.Core.BLOs
+{
+    /// <summary>
+    /// Base of the business objects.
+    /// </summary>
+    public abstract class BLOBase
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Welnevel.Ted.Model.Enums
+{
+    /// <summary>
+    /// Geometry type of a feature class.
+    /// </summary>
+    public enum GeometryTypeEnum
+    {
+    }
+}

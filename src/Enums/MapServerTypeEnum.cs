@@ -1,0 +1,9 @@
+namespace Welnevel.Ted.Model.Enums
+{
+    /// <summary>
+    /// Kind of a map server.
+    /// </summary>
+    public enum MapServerTypeEnum
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Welnevel.Ted.Model.Enums
+{
+    /// <summary>
+    /// Severity of a validation exception.
+    /// </summary>
+    public enum ValidationExceptionSeverityEnum
+    {
+    }
+}
