@@ -7,15 +7,14 @@ using Ted.Model.Enums;
 namespace Welnevel.Ted.Model.Entities
 {
 	/// <summary>
-	/// Only the concurrency setting is mapped here; it applies to the entity type named in the
-	/// call.
+	/// Only the concurrency setting is mapped here.
 	/// </summary>
 	public class DocDocumentTypeMapper : IEntityMapper
 	{
 		public void Map(DbModelBuilder modelBuilder)
 		{
 			#region Concurrency
-			modelBuilder.Entity<DocAuthorisedGeodesist>().Property(t => t.RowVersion).IsRowVersion();
+			modelBuilder.Entity<DocDocumentType>().Property(t => t.RowVersion).IsRowVersion();
 			#endregion
 		}
 	}

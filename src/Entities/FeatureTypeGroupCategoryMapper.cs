@@ -7,9 +7,9 @@ namespace Welnevel.Ted.Model.Entities
   {
     public void Map(DbModelBuilder modelBuilder)
     {
-      // Marks FeatureTypeGroup.RowVersion as the concurrency token, so an update fails if the row
-      // changed after it was read.
-      modelBuilder.Entity<FeatureTypeGroup>().Property(x => x.RowVersion).IsRowVersion();
+      // Marks FeatureTypeCategory.RowVersion as the concurrency token, so an update fails if the
+      // row changed after it was read.
+      modelBuilder.Entity<FeatureTypeCategory>().Property(x => x.RowVersion).IsRowVersion();
     }
   }
 }
