@@ -1,4 +1,6 @@
 using System;
+using System.Data.Entity.Spatial;
+using System.Linq;
 using System.Threading.Tasks;
 using Ted.Model.Enums;
 using Welnevel.Model.Core.Repositories;
@@ -52,6 +54,46 @@ namespace Welnevel.Ted.Model.Tests.Repositories
                 Assert.Null(_changesets.GetByIdWithData(id));
                 Assert.Null(await _changesets.GetByIdWithDataAsync(id));
             }
+        }
+
+        private static DbGeometry Square(double x, double y, double size) =>
+            DbGeometry.FromText($"POLYGON(({x} {y},{x + size} {y},{x + size} {y + size},{x} {y + size},{x} {y}))");
+
+        [Fact]
+        public void EditAreaSize_IsTheRoundedArea_OnCreateAndUpdate()
+        {
+            var changeset = new Changeset { Data = new ChangesetData { EditArea = DbGeometry.FromText("POLYGON((0 0,10 0,10 10.05,0 10.05,0 0))") } };
+
+            _changesets.Create(changeset);
+
+            Assert.Equal((101, true), (changeset.EditAreaSize, changeset.HasEditArea));
+
+            changeset.Data.EditArea = Square(0, 0, 3);
+            _changesets.Update(changeset);
+
+            Assert.Equal(9, changeset.EditAreaSize);
+        }
+
+        [Fact]
+        public void GetIntersectingEditingChangesets_GivesOtherOpenCheckedOutOverlappingOnes()
+        {
+            Changeset Add(DbGeometry editArea, bool checkedOut = true)
+            {
+                var changeset = new Changeset { Data = new ChangesetData { EditArea = editArea, FirstCheckOutData = checkedOut ? new byte[1] : null } };
+                _changesets.Create(changeset);
+                return changeset;
+            }
+            var self = Add(Square(0, 0, 10));
+            var overlapping = Add(Square(5, 5, 10));
+            var closed = Add(Square(5, 5, 10));
+            closed.State = ChangesetStateEnum.Closed;
+            Add(Square(5, 5, 10), checkedOut: false);
+            Add(Square(20, 20, 10));
+            Add(null);
+
+            var found = _changesets.GetIntersectingEditingChangesets(self.Id, self.Data.EditArea);
+
+            Assert.Equal(new[] { overlapping.Id }, found.Select(c => c.Id));
         }
     }
 }
