@@ -63,9 +63,10 @@ namespace Welnevel.Ted.Model.Repositories
                 featureClassName = featureClassName.Substring(s);
             }
 
-            // The suffix match also hits unqualified names that only end with the given text.
+            // The suffix match also hits unqualified names that only end with the given text. Both
+            // sides are upper-cased to ignore case in a form that Entity Framework translates to SQL.
             return repository.All(false)
-                .Where(fc => fc.Name.EndsWith(featureClassName, StringComparison.CurrentCultureIgnoreCase))
+                .Where(fc => fc.Name.ToUpper().EndsWith(featureClassName.ToUpper()))
                 .Include(x => x.Sde)
                 .ToList();
         }
