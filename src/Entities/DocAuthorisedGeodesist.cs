@@ -52,6 +52,7 @@ namespace Welnevel.Ted.Model.Entities
 			"a", 
 			"a b",
 			"a b c",
+			"a c",
 			"b",
 			"b c",
 			"c"
