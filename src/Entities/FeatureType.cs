@@ -144,6 +144,8 @@ namespace Welnevel.Ted.Model.Entities
       }
       catch (Exception)
       {
+        // Bytes that do not decode give no image, as missing bytes do.
+        bitmap = null;
       }
 
       return bitmap;
