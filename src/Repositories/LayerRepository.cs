@@ -80,8 +80,7 @@ namespace Welnevel.Ted.Model.Repositories
         /// </summary>
         public static IList<Layer> GetReferentials(this IGenericRepository<Layer> repository, int changesetId)
         {
-            var repository2 = repository.GetStore<Changeset>();
-            var changeset = repository2.Find(changesetId);
+            var changeset = repository.GetStore<Changeset>().Find(changesetId);
 
             // Layers come through the navigation property, so IsDeleted is filtered here by hand.
             return changeset.ChangesetType.Layers.Where(e => e.IsDeleted == false && e.IsBasemap == false && (e.IsEditable == false) && e.IsManager == false).ToList();
@@ -89,8 +88,7 @@ namespace Welnevel.Ted.Model.Repositories
 
         public static IList<Layer> GetBasemaps(this IGenericRepository<Layer> repository, int changesetId)
         {
-            var repository2 = repository.GetStore<Changeset>();
-            var changeset = repository2.Find(changesetId);
+            var changeset = repository.GetStore<Changeset>().Find(changesetId);
 
             // Basemaps exclude manager layers, though Create already keeps them apart only for the
             // editable flag.
@@ -99,8 +97,7 @@ namespace Welnevel.Ted.Model.Repositories
 
         public static IList<Layer> GetEditables(this IGenericRepository<Layer> repository, int changesetId)
         {
-            var repository2 = repository.GetStore<Changeset>();
-            var changeset = repository2.Find(changesetId);
+            var changeset = repository.GetStore<Changeset>().Find(changesetId);
 
             // Since basemap and manager layers are never saved editable, this set does not overlap
             // GetBasemaps or GetManagers.
@@ -109,8 +106,7 @@ namespace Welnevel.Ted.Model.Repositories
 
         public static IList<Layer> GetManagers(this IGenericRepository<Layer> repository, int changesetId)
         {
-            var repository2 = repository.GetStore<Changeset>();
-            var changeset = repository2.Find(changesetId);
+            var changeset = repository.GetStore<Changeset>().Find(changesetId);
 
             return changeset.ChangesetType.Layers.Where(e => e.IsDeleted == false && e.IsManager).ToList();
         }
