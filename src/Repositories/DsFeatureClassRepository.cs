@@ -42,10 +42,10 @@ namespace Welnevel.Ted.Model.Repositories
         /// Matches names exactly through a SQL IN list. An empty array returns no rows.
         /// </summary>
         public static IList<DsFeatureClass> GetByFullNames(this IGenericRepository<DsFeatureClass> repository,
-            string[] featureClassNamew)
+            string[] featureClassNames)
         {
             return repository.All(false)
-                .Where(fc => featureClassNamew.Contains(fc.Name))
+                .Where(fc => featureClassNames.Contains(fc.Name))
                 .Include(x => x.Sde)
                 .ToList();
         }
@@ -57,10 +57,10 @@ namespace Welnevel.Ted.Model.Repositories
         public static IList<DsFeatureClass> GetByShortName(this IGenericRepository<DsFeatureClass> repository,
             string featureClassName)
         {
-            var s = featureClassName.LastIndexOf(".", StringComparison.CurrentCultureIgnoreCase);
-            if (s > 0)
+            var lastDot = featureClassName.LastIndexOf(".", StringComparison.CurrentCultureIgnoreCase);
+            if (lastDot > 0)
             {
-                featureClassName = featureClassName.Substring(s);
+                featureClassName = featureClassName.Substring(lastDot);
             }
 
             // The suffix match also hits unqualified names that only end with the given text. Both

@@ -74,14 +74,14 @@ namespace Welnevel.Ted.Model.Repositories
                 repository.All().Include(x => x.Childs).Where(x => x.ParentId == organization.Id).ToList();
             foreach (var child in children)
             {
-                var almostChildUsers =
+                var childUsers =
                     repository.GetRepository<AppUser>()
                         .All()
                         .Include(x => x.Organization)
                         .Where(x => x.OrganizationId == child.Id)
                         .ToList();
 
-                users.AddRange(almostChildUsers);
+                users.AddRange(childUsers);
                 GetUsers(repository, child, ref users);
             }
         }
